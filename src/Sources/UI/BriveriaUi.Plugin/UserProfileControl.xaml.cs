@@ -143,6 +143,10 @@ namespace TelneBex
             if (BriveriaUserProfile.SupportSetting(eSetting))
             {
                 BriveriaUserProfile currentProfile = GetCurrentProfile();
+                if (currentProfile == null)
+                {
+                    return;
+                }
 
                 NahimicSettingsBaseControl.UseNahimicSettings();
                 NahimicSettingsBaseControl.s_NahimicSettings.SaveProfile(currentProfile.ProfileId);
@@ -153,6 +157,10 @@ namespace TelneBex
         private void ResetButton_Click(object sender, RoutedEventArgs e)
         {
             BriveriaUserProfile currentProfile = GetCurrentProfile();
+            if (currentProfile == null)
+            {
+                return;
+            }
 
             NahimicSettingsBaseControl.UseNahimicSettings();
             NahimicSettingsBaseControl.s_NahimicSettings.ResetProfile(currentProfile.ProfileId);
@@ -179,10 +187,20 @@ namespace TelneBex
                 string filePath = openFileDlg.FileName;
 
                 BriveriaUserProfile currentProfile = GetCurrentProfile();
+                if (currentProfile == null)
+                {
+                    return;
+                }
                 NahimicSettingsBaseControl.UseNahimicSettings();
-                NahimicSettingsBaseControl.s_NahimicSettings.LoadParameters(filePath, BriveriaUserProfile.SUPPORTED_SETTINGS as Array);
-                NahimicSettingsBaseControl.s_NahimicSettings.SaveProfile(currentProfile.ProfileId);
-                NahimicSettingsBaseControl.ReleaseNahimicSettings();
+                try
+                {
+                    NahimicSettingsBaseControl.s_NahimicSettings.LoadParameters(filePath, BriveriaUserProfile.SUPPORTED_SETTINGS as Array);
+                    NahimicSettingsBaseControl.s_NahimicSettings.SaveProfile(currentProfile.ProfileId);
+                }
+                finally
+                {
+                    NahimicSettingsBaseControl.ReleaseNahimicSettings();
+                }
             }
         }
 
@@ -218,15 +236,18 @@ namespace TelneBex
             if (result == true)
             {
                 // Save current settings
+                NahimicSettingsBaseControl.UseNahimicSettings();
                 try
                 {
-                    NahimicSettingsBaseControl.UseNahimicSettings();
                     NahimicSettingsBaseControl.s_NahimicSettings.SaveParameters(saveFileDialog.FileName, BriveriaUserProfile.SUPPORTED_SETTINGS as Array);
-                    NahimicSettingsBaseControl.ReleaseNahimicSettings();
                 }
                 catch (Exception)
                 {
 
+                }
+                finally
+                {
+                    NahimicSettingsBaseControl.ReleaseNahimicSettings();
                 }
             }
         }
