@@ -20,7 +20,7 @@ namespace TelneBex
         {
             InitializeComponent();
             _audioPlayer = new NahimicAudioPlayer();
-            _audioPlayer.AudioStopped += new EventHandler(AudioPlayer_AudioStopped);
+            _audioPlayer.AudioStopped += AudioPlayer_AudioStopped;
             _bIsAudioTestPlaying = false;
 
             _audioFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);

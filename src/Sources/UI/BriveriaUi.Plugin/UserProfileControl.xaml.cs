@@ -194,7 +194,7 @@ namespace TelneBex
                 NahimicSettingsBaseControl.UseNahimicSettings();
                 try
                 {
-                    NahimicSettingsBaseControl.s_NahimicSettings.LoadParameters(filePath, BriveriaUserProfile.SUPPORTED_SETTINGS as Array);
+                    NahimicSettingsBaseControl.s_NahimicSettings.LoadParameters(filePath, BriveriaUserProfile.SUPPORTED_SETTINGS);
                     NahimicSettingsBaseControl.s_NahimicSettings.SaveProfile(currentProfile.ProfileId);
                 }
                 finally
@@ -239,7 +239,7 @@ namespace TelneBex
                 NahimicSettingsBaseControl.UseNahimicSettings();
                 try
                 {
-                    NahimicSettingsBaseControl.s_NahimicSettings.SaveParameters(saveFileDialog.FileName, BriveriaUserProfile.SUPPORTED_SETTINGS as Array);
+                    NahimicSettingsBaseControl.s_NahimicSettings.SaveParameters(saveFileDialog.FileName, BriveriaUserProfile.SUPPORTED_SETTINGS);
                 }
                 catch (Exception)
                 {
