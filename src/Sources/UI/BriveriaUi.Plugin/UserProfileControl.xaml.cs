@@ -111,8 +111,7 @@ namespace TelneBex
             {
                 return null;
             }
-            BriveriaUserProfile currentProfile = (BriveriaUserProfile)item.Content;
-            return currentProfile;
+            return (BriveriaUserProfile)item.Content;
         }
 
         private void PART_UserProfileListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -170,15 +169,7 @@ namespace TelneBex
         private void ImportButton_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog openFileDlg = new OpenFileDialog();
-            try
-            {
-                String strFilter = "Sonic Studio Profile";
-                openFileDlg.Filter = strFilter + "|*.sonicprofile";
-            }
-            catch (System.Windows.ResourceReferenceKeyNotFoundException)
-            {
-                openFileDlg.Filter = "*.sonicprofile";
-            }
+            openFileDlg.Filter = "Sonic Studio Profile|*.sonicprofile";
 
             openFileDlg.Multiselect = false;
             bool? result = openFileDlg.ShowDialog();
@@ -218,15 +209,7 @@ namespace TelneBex
             saveFileDialog.FileName = currentProfile.ProfileName;
             saveFileDialog.DefaultExt = ".sonicprofile";
             // Set file filters
-            try
-            {
-                String strFilter = "Sonic Studio Profile";
-                saveFileDialog.Filter = strFilter + "|*.sonicprofile";
-            }
-            catch (System.Windows.ResourceReferenceKeyNotFoundException)
-            {
-                saveFileDialog.Filter = "*.sonicprofile";
-            }
+            saveFileDialog.Filter = "Sonic Studio Profile|*.sonicprofile";
             saveFileDialog.OverwritePrompt = true;
             saveFileDialog.ValidateNames = true;
 
